@@ -679,7 +679,7 @@ namespace TordeTra
             this.btnAdd.Shadow = false;
             this.btnAdd.ShadowColor = System.Drawing.Color.Black;
             this.btnAdd.UseTransparency = false;
-            this.btnAdd.VerticalAlign = ImageButton.VAlignment.Middle;
+            this.btnAdd.VerticalAlign = ImageButton.VAlignment.Center;
             this.btnAdd.VPadding = 0;
             this.btnAdd.Click += new System.EventHandler(this.btnAdd_Click);
             // 
@@ -698,7 +698,7 @@ namespace TordeTra
             this.btnOK.Shadow = false;
             this.btnOK.ShadowColor = System.Drawing.Color.Black;
             this.btnOK.UseTransparency = false;
-            this.btnOK.VerticalAlign = ImageButton.VAlignment.Middle;
+            this.btnOK.VerticalAlign = ImageButton.VAlignment.Center;
             this.btnOK.VPadding = 0;
             this.btnOK.Click += new System.EventHandler(this.btnOK_Click);
             // 
@@ -717,7 +717,7 @@ namespace TordeTra
             this.btnCancel.Shadow = false;
             this.btnCancel.ShadowColor = System.Drawing.Color.Black;
             this.btnCancel.UseTransparency = false;
-            this.btnCancel.VerticalAlign = ImageButton.VAlignment.Middle;
+            this.btnCancel.VerticalAlign = ImageButton.VAlignment.Center;
             this.btnCancel.VPadding = 0;
             this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
             // 
@@ -760,7 +760,7 @@ namespace TordeTra
             this.btnDeleteRow.Shadow = false;
             this.btnDeleteRow.ShadowColor = System.Drawing.Color.Black;
             this.btnDeleteRow.UseTransparency = false;
-            this.btnDeleteRow.VerticalAlign = ImageButton.VAlignment.Middle;
+            this.btnDeleteRow.VerticalAlign = ImageButton.VAlignment.Center;
             this.btnDeleteRow.VPadding = 0;
             this.btnDeleteRow.Click += new System.EventHandler(this.btnDeleteRow_Click);
             // 
