@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -148,5 +149,39 @@ namespace TordeTra.Tests
             Directory.Delete(Dir, true);
             Language = storedLanguage;
         }
+    }
+
+    /// <summary>Draws controls into bitmaps and finds what was drawn.</summary>
+    static class Pixels
+    {
+        public static Bitmap Filled(int size, Color color)
+        {
+            Bitmap b = new Bitmap(size, size);
+            using (Graphics g = Graphics.FromImage(b))
+                g.Clear(color);
+            return b;
+        }
+
+        public static Bitmap Draw(Control c)
+        {
+            Bitmap b = new Bitmap(c.Width, c.Height);
+            c.DrawToBitmap(b, new Rectangle(0, 0, c.Width, c.Height));
+            return b;
+        }
+
+        public static Rectangle Ink(Bitmap b, Func<Color, bool> isInk)
+        {
+            int left = b.Width, top = b.Height, right = -1, bottom = -1;
+            for (int x = 0; x < b.Width; x++)
+                for (int y = 0; y < b.Height; y++)
+                    if (isInk(b.GetPixel(x, y)))
+                    {
+                        left = Math.Min(left, x); right = Math.Max(right, x);
+                        top = Math.Min(top, y); bottom = Math.Max(bottom, y);
+                    }
+            return right < 0 ? Rectangle.Empty : Rectangle.FromLTRB(left, top, right + 1, bottom + 1);
+        }
+
+        public static bool Dark(Color c) { return c.R < 128 && c.G < 128 && c.B < 128; }
     }
 }
