@@ -40,7 +40,12 @@ namespace TordeTra.Tests
         {
             Start(f => f.Close());
             MenuItem language = Form.Menu.MenuItems[1].MenuItems[0];
+            ImageButton.ImageButton add = Get<ImageButton.ImageButton>("btnAdd");
+            System.Drawing.Image oldImage = add.Image;
             Ui.Modal(language.PerformClick, Ui.ChooseLanguage(0));
+            // A new image is what repaints the button with its new text.
+            Assert.NotSame(oldImage, add.Image);
+            Assert.Equal("Добави", add.Text);
             Assert.Equal(0, Language);
             Assert.Equal("Относно", Form.Menu.MenuItems[2].Text);
             Assert.Equal("Баркод", Get<ListView>("lvItems").Columns[0].Text);

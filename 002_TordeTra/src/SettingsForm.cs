@@ -37,7 +37,10 @@ namespace TordeTra
         {
             int lang = lbLanguages.SelectedIndex;
             currentCulture = new CultureInfo(cultures[lang]);
-            Registry.CurrentUser.CreateSubKey("Software\\Telbebex\\TordeTra").SetValue("Language", lang);
+            RegistryKey key = Registry.CurrentUser.CreateSubKey("Software\\Telbebex\\TordeTra");
+            key.SetValue("Language", lang);
+            // Mono keeps registry writes in memory for a while; a quick exit would lose this one.
+            key.Flush();
             this.DialogResult = DialogResult.OK;
         }
     }
