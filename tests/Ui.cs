@@ -105,7 +105,7 @@ namespace TordeTra.Tests
         protected static readonly RegistryKey Key = Registry.CurrentUser.CreateSubKey("Software\\Telbebex\\TordeTra");
         private readonly object storedLanguage = Key.GetValue("Language");
         private readonly string oldDirectory = Directory.GetCurrentDirectory();
-        protected readonly string Dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+        private readonly string Dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
         protected MainForm Form;
 
         protected FormTest()
@@ -148,6 +148,7 @@ namespace TordeTra.Tests
             Directory.SetCurrentDirectory(oldDirectory);
             Directory.Delete(Dir, true);
             Language = storedLanguage;
+            Key.Flush();
         }
     }
 
