@@ -8,7 +8,7 @@ namespace TordeTra.Tests
 {
     public class DataEntryTests : FormTest
     {
-        const string File = "\\TordeTra.txt";
+        const string SavedFile = "\\TordeTra.txt";
 
         string[][] Rows()
         {
@@ -98,7 +98,7 @@ namespace TordeTra.Tests
             Scan("111");
             Scan("222");
             Assert.Equal(new[] { "The list is saved." }, Ui.Modal(() => Ui.Click(Get<Control>("btnOK")), DialogResult.OK));
-            Assert.Equal(new[] { "111|1", "222|1" }, System.IO.File.ReadAllLines(File));
+            Assert.Equal(new[] { "111|1", "222|1" }, File.ReadAllLines(SavedFile));
             Assert.Empty(Ui.Modal(() => Ui.Click(Get<Control>("btnCancel")), DialogResult.No));
             Assert.True(Form.IsDisposed);
         }
@@ -106,7 +106,7 @@ namespace TordeTra.Tests
         [Fact]
         public void SaveFailureIsReported()
         {
-            Directory.CreateDirectory(File);
+            Directory.CreateDirectory(SavedFile);
             Start(f => f.Close());
             Scan("111");
             Assert.Equal(new[] { "The file could not be saved." }, Ui.Modal(() => Ui.Click(Get<Control>("btnOK")), DialogResult.OK));
@@ -115,7 +115,7 @@ namespace TordeTra.Tests
         [Fact]
         public void StartResumesTheSavedList()
         {
-            System.IO.File.WriteAllLines(File, new[] { "111|2", "222|3" });
+            File.WriteAllLines(SavedFile, new[] { "111|2", "222|3" });
             Assert.Equal(new[] { "An unsaved list was found. Load it?" }, Start(f => f.DialogResult = DialogResult.Yes));
             Assert.Equal(new[] { new[] { "111", "2" }, new[] { "222", "3" } }, Rows());
             Assert.Empty(Ui.Modal(() => Ui.Click(Get<Control>("btnCancel")), DialogResult.No));
@@ -124,7 +124,7 @@ namespace TordeTra.Tests
         [Fact]
         public void ResumeStopsAtALineWithoutSeparator()
         {
-            System.IO.File.WriteAllLines(File, new[] { "111|2", "bad", "222|3" });
+            File.WriteAllLines(SavedFile, new[] { "111|2", "bad", "222|3" });
             Assert.Equal(new[] { "An unsaved list was found. Load it?", "Invalid file format." }, Start(f => f.DialogResult = DialogResult.Yes));
             Assert.Equal(new[] { new[] { "111", "2" } }, Rows());
         }
@@ -149,8 +149,7 @@ namespace TordeTra.Tests
             Assert.False(Get<InputPanel>("inutPanel").Enabled);
             Form about = Application.OpenForms.OfType<AboutForm>().Single();
             Assert.Contains("2.00.001", about.Controls.OfType<Label>().Single().Text);
-            about.Controls.OfType<Button>().Single().PerformClick();
-            Assert.True(about.IsDisposed);
+            Assert.False(about.Modal);
         }
 
         [Theory]

@@ -1,4 +1,3 @@
-using System.Globalization;
 using System.Windows.Forms;
 using Xunit;
 
