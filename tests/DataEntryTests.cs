@@ -59,6 +59,9 @@ namespace TordeTra.Tests
             Scan("4006381333931");
             Assert.Equal(new[] { new[] { "4006381333931", "3" } }, Rows());
             Assert.True(Get<ListView>("lvItems").Items[0].Selected);
+            Get<ComboBox>("cbQtty").Text = "..";
+            Scan("5");
+            Assert.Equal(new[] { "5", "1" }, Rows()[1]);
         }
 
         [Fact]
@@ -99,6 +102,10 @@ namespace TordeTra.Tests
             Scan("222");
             Assert.Equal(new[] { "The list is saved." }, Ui.Modal(() => Ui.Click(Get<Control>("btnOK")), DialogResult.OK));
             Assert.Equal(new[] { "111|1", "222|1" }, File.ReadAllLines(SavedFile));
+            Ui.Modal(() => Ui.Click(Get<Control>("btnDeleteRow")), DialogResult.Yes);
+            Ui.Modal(() => Ui.Click(Get<Control>("btnDeleteRow")), DialogResult.Yes);
+            Assert.Equal(new[] { "The list is saved." }, Ui.Modal(() => Ui.Click(Get<Control>("btnOK")), DialogResult.OK));
+            Assert.False(File.Exists(SavedFile));
             Assert.Empty(Ui.Modal(() => Ui.Click(Get<Control>("btnCancel")), DialogResult.No));
             Assert.True(Form.IsDisposed);
         }

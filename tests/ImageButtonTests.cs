@@ -29,7 +29,10 @@ namespace TordeTra.Tests
             Button button = OnForm(30, 30);
             button.Image = Pixels.Filled(10, Color.Red);
             Assert.Equal(Color.Red.ToArgb(), Pixels.Draw(button).GetPixel(10, 10).ToArgb());
+            int presses = 0;
+            button.MouseDown += (sender, e) => presses++;
             button.Press();
+            Assert.Equal(1, presses);
             Bitmap shifted = Pixels.Draw(button);
             Assert.Equal(Color.White.ToArgb(), shifted.GetPixel(10, 10).ToArgb());
             Assert.Equal(Color.Red.ToArgb(), shifted.GetPixel(20, 20).ToArgb());
@@ -50,6 +53,8 @@ namespace TordeTra.Tests
             Bitmap noContainer = Pixels.Draw(button);
             Assert.Equal(Color.Lime.ToArgb(), noContainer.GetPixel(3, 3).ToArgb());
             Assert.Equal(Color.Red.ToArgb(), noContainer.GetPixel(15, 15).ToArgb());
+            button.ImageContainer = new PictureBox();
+            Assert.Equal(Color.Lime.ToArgb(), Pixels.Draw(button).GetPixel(3, 3).ToArgb());
 
             PictureBox container = new PictureBox();
             container.SetBounds(10, 10, 60, 60);

@@ -59,6 +59,8 @@ namespace TordeTra.Tests
             Assert.Equal(Color.White.ToArgb(), Pixels.Draw(label).GetPixel(1, 1).ToArgb());
             label.Transparent = true;
             Assert.Equal(Color.Lime.ToArgb(), Pixels.Draw(label).GetPixel(1, 1).ToArgb());
+            label.ImageContainer = new PictureBox();
+            Assert.Equal(Color.Lime.ToArgb(), Pixels.Draw(label).GetPixel(1, 1).ToArgb());
         }
 
         [Fact]

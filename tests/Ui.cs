@@ -102,7 +102,8 @@ namespace TordeTra.Tests
     /// </summary>
     public abstract class FormTest : IDisposable
     {
-        protected static readonly RegistryKey Key = Registry.CurrentUser.CreateSubKey("Software\\Telbebex\\TordeTra");
+        // Opened on each use: under Mono, MainForm closing its key closes every key on the path.
+        protected static RegistryKey Key { get { return Registry.CurrentUser.CreateSubKey("Software\\Telbebex\\TordeTra"); } }
         private readonly object storedLanguage = Key.GetValue("Language");
         private readonly string oldDirectory = Directory.GetCurrentDirectory();
         private readonly string Dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());

@@ -189,7 +189,7 @@ namespace ImageButton
 	OffScreen.Clear(BackColor);
       }
       else
-	if (imageContainer!=null) {
+	if (imageContainer!=null && imageContainer.Image!=null) {
 	  int offsetX,offsetY;
 	  // Both locations are read in their parents' coordinates. With the container at (10,10) and
 	  // the button at (30,20), the container image is drawn at (-20,-10), so the part lying behind
@@ -198,7 +198,7 @@ namespace ImageButton
 	  offsetY=imageContainer.Location.Y-this.Location.Y;
 	  OffScreen.DrawImage(imageContainer.Image, offsetX, offsetY);
 	} else {
-	  // Without a container, the parent's back colour stands in for the backdrop.
+	  // Without a container or its image, the parent's back colour stands in for the backdrop.
 	  OffScreen.Clear(Parent.BackColor);
 	}
       if (Enabled==false) {
@@ -240,6 +240,7 @@ namespace ImageButton
 	  Color maskColor=GetImageBackgroundColor(drawImage);
 	  imgAttr.SetColorKey(maskColor, maskColor); 
 	  OffScreen.DrawImage(drawImage,dest,0,0,drawImage.Width,drawImage.Height,GraphicsUnit.Pixel,imgAttr);
+	  imgAttr.Dispose();
 	} else {
 	  Rectangle source=new Rectangle(0,0,drawImage.Width,drawImage.Height);
 	  OffScreen.DrawImage(drawImage,dest,source,GraphicsUnit.Pixel);
@@ -252,9 +253,12 @@ namespace ImageButton
 	// right and bottom edges inside the control.
 	r.Width--;
 	r.Height--;
-	OffScreen.DrawRectangle(new Pen(m_frameColor),r);
+	using (Pen framePen=new Pen(m_frameColor)) {
+	  OffScreen.DrawRectangle(framePen,r);
+	}
       }
       e.Graphics.DrawImage(m_bmpOffscreen,0,0);
+      OffScreen.Dispose();
       base.OnPaint(e);
     }
     /// <summary>
@@ -270,14 +274,17 @@ namespace ImageButton
     protected override void OnMouseDown(MouseEventArgs e) {
       bPushed=true;
       Invalidate();
+      base.OnMouseDown(e);
     }
     protected override void OnMouseUp(MouseEventArgs e) {
       bPushed=false;
       Invalidate();
+      base.OnMouseUp(e);
     }
     private Color GetImageBackgroundColor(Image image) {
-      Bitmap bmp=new Bitmap(image);
-      return bmp.GetPixel(0,0);
+      using (Bitmap bmp=new Bitmap(image)) {
+	return bmp.GetPixel(0,0);
+      }
     }
     private void DrawText(Graphics OffScreen) {
       if (Text=="") 
@@ -296,7 +303,9 @@ namespace ImageButton
 	textClipBounds.Height++;
 	textClipBounds.Width++;
       }
-      OffScreen.Clip=new Region(textClipBounds);
+      using (Region clip=new Region(textClipBounds)) {
+	OffScreen.Clip=clip;
+      }
       // A '|' in Text separates lines. "A|B" gives two lines.
       System.String[] multiline=this.Text.Split('|');
       for (int i =0; i< multiline.Length; i++) {
@@ -337,10 +346,12 @@ namespace ImageButton
 	  SolidBrush sb = new SolidBrush(this.ShadowColor);
 	  OffScreen.DrawString(multiline[i], this.Font,sb,  
 			       new RectangleF(TextOrigin.X+padding+1, TextOrigin.Y+padding+1, charSize.Width, charSize.Height));
+	  sb.Dispose();
 	}
 	SolidBrush b = new SolidBrush(this.ForeColor);
 	OffScreen.DrawString(multiline[i], this.Font,b,  
 			     new RectangleF(TextOrigin.X+padding, TextOrigin.Y+padding, charSize.Width, charSize.Height));
+	b.Dispose();
       }
       // Resets the clip so later drawing on the same Graphics is not confined to the text area.
       OffScreen.ResetClip();

@@ -90,6 +90,7 @@ namespace TordeTra
                     }
                 }
             }
+            key.Close();
             // Messages are looked up on each call with currentCulture, so they follow a language
             // change without reloading this manager.
             rm = new ResourceManager("TordeTra.Main", this.GetType().Assembly);
@@ -122,6 +123,7 @@ namespace TordeTra
                     RefreshUI();
                 }
             }
+            key.Close();
 #endregion SelectLanguage
 
 #region check for midataColletor.txt file
@@ -273,7 +275,9 @@ namespace TordeTra
             }
             catch
             {
-                qtty = double.Parse(cbQtty.Text);
+                // An empty or non-numeric quantity box counts as 1, as the box is reset after each row.
+                if (!double.TryParse(cbQtty.Text, out qtty))
+                    qtty = 1;
             }
 
             // Values of 1000 or more fall back to 1. For example, a barcode box holding "40063"
@@ -382,8 +386,8 @@ namespace TordeTra
         #region btnOK_Click
         private void btnOK_Click(object sender, EventArgs e)
         {
-            // An empty list skips saving, so an existing file is left as it was.
-            if (lvItems.Items.Count > 0)
+            // An empty list is saved only after a change, which deletes the file of its rows.
+            if (lvItems.Items.Count > 0 || dirty)
             {
                 if (SaveItemsToFile())
                 {

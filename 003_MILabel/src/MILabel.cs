@@ -36,15 +36,22 @@ namespace MILabel
             get { return this.imageContainer; }
             set
             {
+                if (this.imageContainer != null)
+                    this.imageContainer.Paint -= ImageContainer_Paint;
                 this.imageContainer = value;
                 if (value != null)
                 {
                     // Whenever the picture box repaints, the label repaints too, so the copied
                     // backdrop stays current.
-                    this.imageContainer.Paint += (sender, e) => this.Invalidate();
+                    this.imageContainer.Paint += ImageContainer_Paint;
                 }
                 this.Invalidate();
             }
+        }
+
+        private void ImageContainer_Paint(object sender, PaintEventArgs e)
+        {
+            this.Invalidate();
         }
 
         public System.Drawing.ContentAlignment TextAlign
@@ -74,7 +81,7 @@ namespace MILabel
             }  // End if (!Transparent)
             else
             {
-                if (this.imageContainer != null)
+                if (this.imageContainer != null && this.imageContainer.Image != null)
                 {
                     // This is the picture box's offset from the label, valid only when both share
                     // a parent. With the box at (10,10) and the label at (30,25), the image is
@@ -119,8 +126,8 @@ namespace MILabel
                 }  // End if (imageContainer != null)
                 else
                 {
-                    // Without a picture box, transparency means the parent's back colour, so a
-                    // parent must exist.
+                    // Without a picture box or its image, transparency means the parent's back
+                    // colour, so a parent must exist.
                     gr.Clear(this.Parent.BackColor);
                 }
             }  // End else
@@ -149,9 +156,11 @@ namespace MILabel
             // The shadow is drawn first, one pixel right and down, so the foreground text lies
             // over it.
             if (bDrawTextShadow)
-                gr.DrawString(this.Text, this.Font, new SolidBrush(Color.Gray), x + 1, y + 1);
+                using (SolidBrush shadowBrush = new SolidBrush(Color.Gray))
+                    gr.DrawString(this.Text, this.Font, shadowBrush, x + 1, y + 1);
 
-            gr.DrawString(this.Text, this.Font, new SolidBrush(this.ForeColor), x, y);
+            using (SolidBrush textBrush = new SolidBrush(this.ForeColor))
+                gr.DrawString(this.Text, this.Font, textBrush, x, y);
             e.Graphics.DrawImage(b, 0, 0);
 
             base.OnPaint(e);
