@@ -22,7 +22,7 @@ namespace TordeTra
         public const string Version = "2.00.001";
         public static ResourceManager rm = null;
         public static System.Globalization.CultureInfo currentCulture = null;
-        InputPanel inutPanel = new InputPanel();
+        InputPanel inputPanel = new InputPanel();
         private System.Windows.Forms.ListView lvItems;
         private System.Windows.Forms.TextBox txtBarCode;
         private System.Windows.Forms.ColumnHeader columnHeader1;
@@ -103,7 +103,7 @@ namespace TordeTra
             barcodeSeriesTimer.Interval = 50;
             barcodeSeriesTimer.Tick += new EventHandler(BarcodeSeriesTimer_Tick);         
             
-            inutPanel.EnabledChanged += new EventHandler(inputPanel_EnabledChanged);
+            inputPanel.EnabledChanged += new EventHandler(inputPanel_EnabledChanged);
         }
 
         private void MainForm_Load(object sender, EventArgs e)
@@ -486,7 +486,7 @@ namespace TordeTra
             AboutForm aForm = new AboutForm();
             // Hides the soft keyboard before the modeless About form opens, which also raises
             // inputPanel_EnabledChanged.
-            inutPanel.Enabled = false;
+            inputPanel.Enabled = false;
             aForm.Show();
         }
         #endregion mnuAbout_Click
@@ -517,7 +517,7 @@ namespace TordeTra
         {
             if (platform == 1)
             {
-                if (inutPanel.Enabled)
+                if (inputPanel.Enabled)
                 {
                     lvItems.Height = 93;
                 }
@@ -528,7 +528,7 @@ namespace TordeTra
             }
             else
             {
-                if (inutPanel.Enabled)
+                if (inputPanel.Enabled)
                 {
                     lvItems.Height = 77;
                 }
@@ -546,31 +546,31 @@ namespace TordeTra
         {
             // Reapplies the localized properties from the form's resources for the new culture.
             // Button images are assigned explicitly after each ApplyResources call.
-            System.ComponentModel.ComponentResourceManager resoureManager = new System.ComponentModel.ComponentResourceManager(typeof(MainForm));
-            resoureManager.ApplyResources(this, "$this", currentCulture);
-            resoureManager.ApplyResources(this.btnAdd, "btnAdd", currentCulture);
-            this.btnAdd.Image = ((System.Drawing.Image)(resoureManager.GetObject("btnAdd.Image", currentCulture)));
-            this.btnAdd.PushedImage = ((System.Drawing.Image)(resoureManager.GetObject("btnAdd.PushedImage", currentCulture)));
-            resoureManager.ApplyResources(this.btnDeleteRow, "btnDeleteRow", currentCulture);
-            this.btnDeleteRow.Image = ((System.Drawing.Image)(resoureManager.GetObject("btnDeleteRow.Image", currentCulture)));
-            this.btnDeleteRow.PushedImage = ((System.Drawing.Image)(resoureManager.GetObject("btnDeleteRow.PushedImage", currentCulture)));
-            resoureManager.ApplyResources(this.btnOK, "btnOK", currentCulture);
-            this.btnOK.Image = ((System.Drawing.Image)(resoureManager.GetObject("btnOK.Image", currentCulture)));
-            this.btnOK.PushedImage = ((System.Drawing.Image)(resoureManager.GetObject("btnOK.PushedImage", currentCulture)));
-            resoureManager.ApplyResources(this.btnCancel, "btnCancel", currentCulture);
-            this.btnCancel.Image = ((System.Drawing.Image)(resoureManager.GetObject("btnCancel.Image", currentCulture)));
-            this.btnCancel.PushedImage = ((System.Drawing.Image)(resoureManager.GetObject("btnCancel.PushedImage", currentCulture)));
-            resoureManager.ApplyResources(this.mainMenu1, "mainMenu1", currentCulture);
-            resoureManager.ApplyResources(this.mnuFileGroup, "mnuFileGroup", currentCulture);
-            resoureManager.ApplyResources(this.mnuExit, "mnuExit", currentCulture);
-            resoureManager.ApplyResources(this.mnuLanguageGroup, "mnuLanguageGroup", currentCulture);
-            resoureManager.ApplyResources(this.mnuLanguage, "mnuLanguage", currentCulture);
-            resoureManager.ApplyResources(this.mnuAbout, "mnuAbout", currentCulture);
-            resoureManager.ApplyResources(this.lblQtty, "lblQtty", currentCulture);
-            resoureManager.ApplyResources(this.lblBarcode, "lblBarcode", currentCulture);
-            resoureManager.ApplyResources(this.lvItems, "lvItems", currentCulture);
-            resoureManager.ApplyResources(this.columnHeader1, "columnHeader1", currentCulture);
-            resoureManager.ApplyResources(this.columnHeader2, "columnHeader2", currentCulture);
+            System.ComponentModel.ComponentResourceManager resourceManager = new System.ComponentModel.ComponentResourceManager(typeof(MainForm));
+            resourceManager.ApplyResources(this, "$this", currentCulture);
+            resourceManager.ApplyResources(this.btnAdd, "btnAdd", currentCulture);
+            this.btnAdd.Image = ((System.Drawing.Image)(resourceManager.GetObject("btnAdd.Image", currentCulture)));
+            this.btnAdd.PushedImage = ((System.Drawing.Image)(resourceManager.GetObject("btnAdd.PushedImage", currentCulture)));
+            resourceManager.ApplyResources(this.btnDeleteRow, "btnDeleteRow", currentCulture);
+            this.btnDeleteRow.Image = ((System.Drawing.Image)(resourceManager.GetObject("btnDeleteRow.Image", currentCulture)));
+            this.btnDeleteRow.PushedImage = ((System.Drawing.Image)(resourceManager.GetObject("btnDeleteRow.PushedImage", currentCulture)));
+            resourceManager.ApplyResources(this.btnOK, "btnOK", currentCulture);
+            this.btnOK.Image = ((System.Drawing.Image)(resourceManager.GetObject("btnOK.Image", currentCulture)));
+            this.btnOK.PushedImage = ((System.Drawing.Image)(resourceManager.GetObject("btnOK.PushedImage", currentCulture)));
+            resourceManager.ApplyResources(this.btnCancel, "btnCancel", currentCulture);
+            this.btnCancel.Image = ((System.Drawing.Image)(resourceManager.GetObject("btnCancel.Image", currentCulture)));
+            this.btnCancel.PushedImage = ((System.Drawing.Image)(resourceManager.GetObject("btnCancel.PushedImage", currentCulture)));
+            resourceManager.ApplyResources(this.mainMenu1, "mainMenu1", currentCulture);
+            resourceManager.ApplyResources(this.mnuFileGroup, "mnuFileGroup", currentCulture);
+            resourceManager.ApplyResources(this.mnuExit, "mnuExit", currentCulture);
+            resourceManager.ApplyResources(this.mnuLanguageGroup, "mnuLanguageGroup", currentCulture);
+            resourceManager.ApplyResources(this.mnuLanguage, "mnuLanguage", currentCulture);
+            resourceManager.ApplyResources(this.mnuAbout, "mnuAbout", currentCulture);
+            resourceManager.ApplyResources(this.lblQtty, "lblQtty", currentCulture);
+            resourceManager.ApplyResources(this.lblBarcode, "lblBarcode", currentCulture);
+            resourceManager.ApplyResources(this.lvItems, "lvItems", currentCulture);
+            resourceManager.ApplyResources(this.columnHeader1, "columnHeader1", currentCulture);
+            resourceManager.ApplyResources(this.columnHeader2, "columnHeader2", currentCulture);
         }
 
         #endregion HelperFunctions

@@ -151,9 +151,9 @@ namespace TordeTra.Tests
         public void AboutHidesTheKeyboardAndOpensModeless()
         {
             Start(f => f.Close());
-            Get<InputPanel>("inutPanel").Enabled = true;
+            Get<InputPanel>("inputPanel").Enabled = true;
             Assert.Empty(Ui.Modal(Form.Menu.MenuItems[2].PerformClick, f => f.Close()));
-            Assert.False(Get<InputPanel>("inutPanel").Enabled);
+            Assert.False(Get<InputPanel>("inputPanel").Enabled);
             Form about = Application.OpenForms.OfType<AboutForm>().Single();
             Assert.Contains("2.00.001", about.Controls.OfType<Label>().Single().Text);
             Assert.False(about.Modal);
@@ -169,7 +169,7 @@ namespace TordeTra.Tests
             {
                 Start(f => f.Close());
                 ListView items = Get<ListView>("lvItems");
-                InputPanel panel = Get<InputPanel>("inutPanel");
+                InputPanel panel = Get<InputPanel>("inputPanel");
                 Assert.Equal(hidden, items.Height);
                 panel.Enabled = true;
                 Assert.Equal(shown, items.Height);
