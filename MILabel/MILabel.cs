@@ -92,8 +92,6 @@ namespace MILabel
                     Rectangle destRect;
                     Rectangle sourceRect;
 
-                    System.Drawing.Image image = this.imageContainer.Image;
-
                     switch (this.imageContainer.SizeMode)
                     {
                         case PictureBoxSizeMode.Normal:

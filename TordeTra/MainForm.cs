@@ -161,7 +161,7 @@ namespace TordeTra
                 {
                     if (TR != null)
                     {
-                        ((System.IDisposable)TR).Dispose();
+                        TR.Dispose();
                         TR = null;
                     }
                 }
@@ -446,7 +446,7 @@ namespace TordeTra
                 {
                     if (TW != null)
                     {
-                        ((System.IDisposable)TW).Dispose();
+                        TW.Dispose();
                         TW = null;
                     }
                 }
@@ -733,7 +733,7 @@ namespace TordeTra
             // lblQtty
             // 
             resources.ApplyResources(this.lblQtty, "lblQtty", currentCulture);
-            this.lblQtty.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))));
+            this.lblQtty.BackColor = System.Drawing.Color.FromArgb(255, 255, 255);
             this.lblQtty.ImageContainer = this.pictureBox1;
             this.lblQtty.Name = "lblQtty";
             this.lblQtty.TextAlign = System.Drawing.ContentAlignment.TopLeft;
